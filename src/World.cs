@@ -97,12 +97,12 @@ namespace FifaLibrary
 		}
 
 		/// <summary>
-		/// Writes this world's line alone, without its children. Unlike SaveToCompobj, the type
-		/// string appears twice, before the final -1.
+		/// Writes this world's line alone, without its children: the same line that SaveToCompobj
+		/// writes first.
 		/// </summary>
 		public bool SaveCompobj(StreamWriter w)
 		{
-			string s = Id.ToString() + ",0," + m_TypeString + "," + m_Description + "," + m_TypeString + ",-1";
+			string s = Id.ToString() + ",0," + m_TypeString + "," + m_Description + ",-1";
 			w.WriteLine(s);
 			return true;
 		}

@@ -67,6 +67,13 @@ namespace FifaLibrary.Tests
 		}
 
 		[Fact]
+		public void WorldSaveCompobjWritesTheSameLineAsSaveToCompobj()
+		{
+			World world = new World(1, "WORLD", "Earth");
+			Assert.Equal(Lines(world.SaveToCompobj)[0], Lines(world.SaveCompobj)[0]);
+		}
+
+		[Fact]
 		public void WorldSettingsWriteEveryKeyAndRepeatedKeysInOrder()
 		{
 			m_World.SetProperty("comp_type", "LEAGUE");
