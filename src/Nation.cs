@@ -170,6 +170,7 @@ namespace FifaLibrary
 			}
 			else if (property == "rule_suspension")
 			{
+				m_rule_suspension = Convert.ToInt32(val);
 			}
 			else if (property == "schedule_seasonstartmonth")
 			{

@@ -108,8 +108,9 @@ namespace FifaLibrary.Tests
 		public void NationSettingsLeaveOutUnsetKeys()
 		{
 			m_Nation.SetProperty("nation_id", "14");
+			m_Nation.SetProperty("rule_suspension", "7");
 			m_Nation.SetProperty("standings_sort", "POINTS");
-			Assert.Equal(new[] { "20,nation_id,14", "20,rule_suspension,20", "20,standings_sort,POINTS" },
+			Assert.Equal(new[] { "20,nation_id,14", "20,rule_suspension,7", "20,standings_sort,POINTS" },
 				Lines(m_Nation.SaveToSettings));
 		}
 
