@@ -51,7 +51,7 @@ namespace FifaLibrary
 			}
 		}
 
-		// construtor ensuring each confederation has an id number
+		// constructor ensuring each confederation has an id number
 		public Confederation(int id, string typeString, string description, int parameter)
 		{
 			// set id number
