@@ -3,7 +3,7 @@ using System.IO;
 namespace FifaLibrary
 {
 	/// <summary>
-	/// Fourth level of the tree: a trophy of the World, of a Confederation or of a Nation.
+	/// A trophy of the World, of a Confederation or of a Nation; compobj gives it level 3.
 	/// </summary>
 	public class Trophy : IdObject
 	{
